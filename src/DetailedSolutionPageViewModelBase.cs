@@ -13,9 +13,9 @@ namespace Ralvirix.ShowYou.ViewModel
 			: base(problemSolver, id, title, canClose, true, true)
 		{
 			VerifyButton = new ButtonViewModel(Resource::ResourceManager.Wording.DetailedSolutionPageBaseVerifyButton, () => {
-				// When print queues are already known the user goes straight to confirmation;
-				// otherwise the preparing page runs first.
-				Navigate(problemSolver.PrintQueues.HasValue ? PageID.ConfirmationPage : PageID.PreparingPage);
+				// When print queues are already known the diagnosis runs again straight away to
+				// confirm the fix; otherwise the preparing page runs first.
+				Navigate(problemSolver.PrintQueues.HasValue ? PageID.DiagnosingPage : PageID.PreparingPage);
 			}, () =>
 				ProblemSolver.ProblemInfo.Map(p => 
 					(p.ProblemLevel == Model::Type.ProblemLevel.SolvableByUser || p.ProblemLevel == Model::Type.ProblemLevel.Solved) &&

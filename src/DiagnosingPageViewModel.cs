@@ -23,9 +23,9 @@ namespace Ralvirix.ShowYou.ViewModel
 						ProblemSolver.ProblemInfo.MatchSome(p => {
 							switch (p.ProblemLevel) {
 								case Model::Type.ProblemLevel.SolvableByUser:
-									// When the solver cannot act by itself, the page that asks for
-									// confirmation is used instead.
-									Navigate(ProblemSolver.CanSolve ? PageID.SolvableProblemFoundPage : PageID.SolvableProblemFoundPageWithConfirmation);
+									// When the solver cannot act by itself, the user carries out the
+									// fix and confirms it on the detailed solution page.
+									Navigate(ProblemSolver.CanSolve ? PageID.SolvableProblemFoundPage : PageID.DetailedSolutionPage);
 									break;
 								case Model::Type.ProblemLevel.UnsolvableByUser:
 									Navigate(PageID.UnsolvableProblemFoundPage);

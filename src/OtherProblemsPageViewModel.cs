@@ -39,6 +39,7 @@ namespace Ralvirix.ShowYou.ViewModel
                 IsChangedSelectedProblem = true;
                 SetPropertyValue(value);
                 FAQButton.Command.RaiseCanExecuteChanged();
+                NeedFAQButton = FAQButton.Command.CanExecute(null);
             }
         }
 
@@ -87,8 +88,6 @@ namespace Ralvirix.ShowYou.ViewModel
                 () => SelectedProblem.FAQURL.MatchSome(url => Browser.Open(url)),
                 () => SelectedProblem.FAQURL.HasValue
             );
-            // Computed once at construction with the initial null problem, so it does not follow
-            // later selections.
             NeedFAQButton = FAQButton.Command.CanExecute(null);
 
             ContactButton = new ButtonViewModel(
@@ -111,8 +110,8 @@ namespace Ralvirix.ShowYou.ViewModel
                 // selection.
                 Problems = ProblemSolver.OtherProblems.Select(p => ProblemViewModel.Create(p));
                 Problems.FirstOrNone().MatchSome(problem => SelectedProblem = problem);
-                // The list of solved problems is offered only when the user finished satisfied.
-                NeedAllSolvedProblemButton = ProblemSolver.CompletionReason == CompletionReason.UserSatisfied;
+                // The list of solved problems is offered only when every problem found was solved.
+                NeedAllSolvedProblemButton = ProblemSolver.CompletionReason == CompletionReason.DeleteAllProblems;
             });
         }
     }

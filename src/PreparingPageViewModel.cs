@@ -11,7 +11,7 @@ namespace Ralvirix.ShowYou.ViewModel
     public class PreparingPageViewModel : ProcessingPageViewModel
     {
         public PreparingPageViewModel(ProblemSolverAPI problemSolver) : 
-            base(problemSolver, PageID.PreparingPage, Wording.PreparingPageTitle, Wording.MessageGettingSystemInformation)
+            base(problemSolver, PageID.PreparingPage, Wording.PreparingPageTitle, Wording.MessageGettingSystemInformation, true)
         {
             // Enumeration restarts each time the page is shown.
             AddShowImpl(() => ProblemSolver.EnumeratePrintQueuesAsync());
@@ -31,15 +31,15 @@ namespace Ralvirix.ShowYou.ViewModel
                         {
                             switch (p.ProblemLevel)
                             {
-                                case ProblemLevel.Solvable:
+                                case ProblemLevel.SolvableByUser:
                                     // A solvable problem that needs a new address goes to address
                                     // entry first.
-                                    Navigate(ProblemSolver.CanSolve ? PageID.ConfirmationPage : PageID.IPAddressSpecificationPage);
+                                    Navigate(ProblemSolver.CanSolve ? PageID.DiagnosingPage : PageID.IPAddressSpecificationPage);
                                     break;
-                                case ProblemLevel.Unsolvable:
+                                case ProblemLevel.UnsolvableByUser:
                                     Navigate(PageID.UnsolvableProblemFoundPage);
                                     break;
-                                case ProblemLevel.Unverifiable:
+                                case ProblemLevel.Unidentified:
                                     Navigate(PageID.UnverifiableProblemFoundPage);
                                     break;
                             }

@@ -19,5 +19,11 @@ namespace Ralvirix.ShowYou.ViewModel
             get { return GetPropertyValue(string.Empty); }
             protected set { SetPropertyValue(value); }
         }
+
+        public bool IsProgressBarIndeterminate
+        {
+            get { return GetPropertyValue(true); }
+            protected set { SetPropertyValue(value); }
+        }
     }
 }

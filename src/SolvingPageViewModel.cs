@@ -9,21 +9,21 @@ namespace Ralvirix.ShowYou.ViewModel
     /// </summary>
     public class SolvingPageViewModel : ProcessingPageViewModel
     {
-        public SolvingPageViewModel( ProblemSolverAPI problemSolver ) : base( problemSolver )
+        public SolvingPageViewModel( ProblemSolverAPI problemSolver ) : base( problemSolver, PageID.SolvingPage, Resource.ResourceManager.Wording.SolvingPageTitle, string.Empty, false )
         {
             // Shows a determinate progress bar, unlike the indeterminate default other processing
             // pages may keep.
             IsProgressBarIndeterminate = false;
 
-            ProcessMethod = ( ProblemSolverAPI solver, Action<ProblemInfo> subscriber ) =>
+            AddShowImpl( () =>
             {
                 // Falls back to an empty description when no problem info is present.
                 Description = ProblemSolver.ProblemInfo.Map(p => p.SolvingStatus).ValueOr( string.Empty );
-                // Not awaited; CompleteTransition is expected to run later and read
-                // ResponseOfSolve.
+                // Not awaited; the ResponseOfSolve receiver below runs when the solve step
+                // ends.
                 ProblemSolver.SolveAsync();
-            };
-            CompleteTransition = () =>
+            } );
+            ReceiveResponse( nameof( ProblemSolver.ResponseOfSolve ), () =>
             {
                 switch ( ProblemSolver.ResponseOfSolve )
                 {
@@ -40,15 +40,15 @@ namespace Ralvirix.ShowYou.ViewModel
                         {
                             switch ( p.ProblemLevel )
                             {
-                                case ProblemLevel.SolvableProblem:
+                                case ProblemLevel.SolvableByUser:
                                     // A problem marked solvable still goes to the unsolvable page
                                     // when the solver reports it cannot solve it.
                                     Navigate( ProblemSolver.CanSolve ? PageID.SolvableProblemFoundPage : PageID.UnsolvableProblemFoundPage );
                                     break;
-                                case ProblemLevel.UnsolvableProblem:
+                                case ProblemLevel.UnsolvableByUser:
                                     Navigate( PageID.UnsolvableProblemFoundPage );
                                     break;
-                                case ProblemLevel.UnverifiableProblem:
+                                case ProblemLevel.Unidentified:
                                     Navigate( PageID.UnverifiableProblemFoundPage );
                                     break;
                             }
@@ -61,7 +61,7 @@ namespace Ralvirix.ShowYou.ViewModel
                         Navigate( PageID.CompletionPage );
                         break;
                 }
-            };
+            } );
         }
     }
 }

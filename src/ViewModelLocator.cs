@@ -1,7 +1,7 @@
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ralvirix.ShowYou.Model.API;
 using Ralvirix.ShowYou.Model.Type;
 

@@ -1,0 +1,10 @@
+namespace Ralvirix.ShowYou.Model.Type
+{
+    public enum ProblemLevel
+    {
+        SolvableByUser,
+        UnsolvableByUser,
+        Unidentified,
+        Solved,
+    }
+}
