@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using Optional;
+using Optional.Collections;
 using Optional.Unsafe;
 using Ralvirix.ShowYou.Model.FAQ;
 using Ralvirix.ShowYou.Model.Type;
@@ -255,7 +256,7 @@ namespace Ralvirix.ShowYou.Model.API
             ProblemInfo = found;
             // A fix with exactly one printer to move to needs no address from the user.
             newIPAddress = found.Filter(p => !p.IsRequiredToSpecifyIPAddressForSolve)
-                                .FlatMap(p => p.AvailablePrinters.Select(printer => printer.IPAddress).FirstOrDefault().SomeNotNull());
+                                .FlatMap(p => p.AvailablePrinters.FirstOrNone().Map(printer => printer.IPAddress));
         }
 
         private static Option<IPAddress> ToIPv4Address(string port)
