@@ -108,6 +108,7 @@ namespace Ralvirix.ShowYou.ViewModel
                 () => FAQURL.Get(FAQURL.ID.IPAddressChange).MatchSome(url => Browser.Open(url)),
                 () => FAQURL.Get(FAQURL.ID.IPAddressChange).HasValue
             );
+            NeedFAQButton = FAQButton.Command.CanExecute(null);
 
             SolveButton = new ButtonViewModel(
                 Wording.SolveButtonLabel,

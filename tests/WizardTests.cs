@@ -116,6 +116,7 @@ public class WizardTests
         var navigations = Navigations(page);
         page.Show();
         Assert.Equal(IPAddressSpecificationMethod.SelectFromList, page.IPAddressSpecificationMethod);
+        Assert.True(page.NeedFAQButton);
         if (invalidAddress == null) {
             page.SelectedPrinter = page.AvailablePrinters.Single(p => p.DisplayName == $"{address} (Ralvirix LX-300)");
         }
