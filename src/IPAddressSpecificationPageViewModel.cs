@@ -138,7 +138,7 @@ namespace Ralvirix.ShowYou.ViewModel
                 // When no problem info is present, the list keeps its previous value from an
                 // earlier show.
                 var optAvailablePrinters = ProblemSolver.ProblemInfo.Map(p => p.AvailablePrinters);
-                optAvailablePrinters.MatchSome(printers => AvailablePrinters = printers.Select(printer => PrinterViewModel.Create(printer)));
+                optAvailablePrinters.MatchSome(printers => AvailablePrinters = printers.Select(printer => PrinterViewModel.Create(printer)).ToList());
                 AvailablePrinters.FirstOrNone().Match(
                     printer =>
                     {

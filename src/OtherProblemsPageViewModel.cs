@@ -108,7 +108,7 @@ namespace Ralvirix.ShowYou.ViewModel
             {
                 // The first problem is selected on each show; an empty list leaves the previous
                 // selection.
-                Problems = ProblemSolver.OtherProblems.Select(p => ProblemViewModel.Create(p));
+                Problems = ProblemSolver.OtherProblems.Select(p => ProblemViewModel.Create(p)).ToList();
                 Problems.FirstOrNone().MatchSome(problem => SelectedProblem = problem);
                 // The list of solved problems is offered only when every problem found was solved.
                 NeedAllSolvedProblemButton = ProblemSolver.CompletionReason == CompletionReason.DeleteAllProblems;

@@ -27,7 +27,7 @@ namespace Ralvirix.ShowYou.ViewModel
                         .Map(queues => queues.OrderBy(q => q.Name).OrderBy(q => (!q.IsDefaultPrinter)))
                         .Map(queues => CommandLineArguments.PrintQueueName.Match<IOrderedEnumerable<PQ>>(printQueueName => queues.OrderBy(q => (q.Name != printQueueName)), () => queues))
                         .Map(queues => queues.Select(queue => PrintQueueNameViewModel.Create(queue)))
-                        .ValueOr(Enumerable.Empty<PrintQueueNameViewModel>());
+                        .ValueOr(Enumerable.Empty<PrintQueueNameViewModel>()).ToList();
                 // Preselects the first entry, which is the command-line or default queue; with no
                 // queues the selection stays NullObject and Diagnose stays disabled.
                 PrintQueueNames.FirstOrNone()

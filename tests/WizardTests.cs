@@ -28,7 +28,7 @@ public class WizardTests
         page.Show();
         CommandLineArguments.Set(new string[] { null });
         Assert.Equal(new[] { "C", "B", "A" }, page.PrintQueueNames.Select(q => q.DisplayName));
-        Assert.Equal("C", page.SelectedPrintQueueName.DisplayName);
+        Assert.Same(page.PrintQueueNames.First(), page.SelectedPrintQueueName);
 
         page.DiagnoseButton.Command.Execute(null);
         Assert.Equal("C", solver.TargetPrintQueue.ValueOrFailure().Name);
@@ -117,6 +117,7 @@ public class WizardTests
         page.Show();
         Assert.Equal(IPAddressSpecificationMethod.SelectFromList, page.IPAddressSpecificationMethod);
         Assert.True(page.NeedFAQButton);
+        Assert.Contains(page.SelectedPrinter, page.AvailablePrinters);
         if (invalidAddress == null) {
             page.SelectedPrinter = page.AvailablePrinters.Single(p => p.DisplayName == $"{address} (Ralvirix LX-300)");
         }
@@ -199,7 +200,7 @@ public class WizardTests
     {
         var page = new OtherProblemsPageViewModel(Diagnosed(WritePrintSystem(Office)));
         page.Show();
-        Assert.Equal(page.Problems.First().Description, page.SelectedProblem.Description);
+        Assert.Same(page.Problems.First(), page.SelectedProblem);
         Assert.True(page.NeedFAQButton);
         Assert.False(page.NeedAllSolvedProblemButton);
 
