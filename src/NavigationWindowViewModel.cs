@@ -87,12 +87,12 @@ namespace Ralvirix.ShowYou.ViewModel
         {
             // Each page ID is expected to be registered; an unregistered one leaves null here and
             // the next call throws.
-            var page = pages.FirstOrDefault(_ => _.ID == CurrentPageID);
+            var page = pages.FirstOrDefault(p => p.ID == CurrentPageID);
             page.Hide();
 
             CurrentPageID = pageID;
 
-            page = pages.FirstOrDefault(_ => _.ID == CurrentPageID);
+            page = pages.FirstOrDefault(p => p.ID == CurrentPageID);
             page.Show();
             CanClose = page.CanClose();
 
@@ -103,7 +103,7 @@ namespace Ralvirix.ShowYou.ViewModel
         public void ShowDialog(DialogID dialogID)
         {
             // An unregistered dialog ID is ignored, but the message is still sent.
-            var dialog = dialogs.FirstOrNone(_ => _.ID == dialogID);
+            var dialog = dialogs.FirstOrNone(d => d.ID == dialogID);
             dialog.MatchSome(d => d.Show());
             Messenger.Default.Send(dialogID);
         }

@@ -180,7 +180,7 @@ namespace Ralvirix.ShowYou.ViewModel
             var handler = responseReceivers.GetValueOrNone(e.PropertyName);
             // Solver events may arrive off the UI thread, so receivers are posted to the
             // dispatcher.
-            handler.MatchSome(_ => Application.Current.Dispatcher.BeginInvoke(_));
+            handler.MatchSome(receiver => Application.Current.Dispatcher.BeginInvoke(receiver));
         }
 
         protected int GetCurrentProblemIndex()
