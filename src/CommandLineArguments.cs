@@ -18,8 +18,7 @@ namespace Ralvirix.ShowYou.ViewModel
 				// A null first argument leaves the queue name as None instead of Some(null).
 				PrintQueueName = args[0].SomeNotNull();
 				if (2 <= args.Count()) {
-					var userSpecifiedLanguageName = args[1];
-					Resource::Language.SetUserSpecifiedLanguageName(userSpecifiedLanguageName);
+					Resource::Language.SetUserSpecifiedLanguageName(args[1]);
 				}
 			}
 		}

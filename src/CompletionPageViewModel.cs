@@ -14,8 +14,7 @@ namespace Ralvirix.ShowYou.ViewModel
 			// The contact button works only when a contact URL is configured, and its enabled rule
 			// checks this again each time.
 			ContactButton = new ButtonViewModel(Resource::ResourceManager.Wording.ContactButtonLabel, () => {
-				var result = Model::FAQ.FAQURL.Get(Model::FAQ.FAQURL.ID.ContactUs);
-				result.MatchSome(url => Browser.Open(url));
+				Model::FAQ.FAQURL.Get(Model::FAQ.FAQURL.ID.ContactUs).MatchSome(url => Browser.Open(url));
 			}, () => Model::FAQ.FAQURL.Get(Model::FAQ.FAQURL.ID.ContactUs).HasValue);
 
 			// Every branch sets all six display properties, because the page is shown again and

@@ -23,8 +23,7 @@ namespace Ralvirix.ShowYou.ViewModel
 				).ValueOr(false)
 			);
 			FAQButton = new ButtonViewModel(Resource::ResourceManager.Wording.BrowseButtonLabelDetailedProcedure, () => {
-				var url = ProblemSolver.ProblemInfo.FlatMap(p => p.FAQURL);
-				url.MatchSome(url_ => Browser.Open(url_));
+				ProblemSolver.ProblemInfo.FlatMap(p => p.FAQURL).MatchSome(url => Browser.Open(url));
 			}, () => ProblemSolver.ProblemInfo.Map(p => p.FAQURL.HasValue).ValueOr(false));
 
 			// The checkbox is cleared on every show so each problem needs its own agreement.
@@ -32,8 +31,7 @@ namespace Ralvirix.ShowYou.ViewModel
 				ProblemLabel = Resource::ResourceManager.Wording.LabelProblemWithIndex(GetCurrentProblemIndex().ToString());
 				IsAgreementCheckbox = false;
 
-				var problem = ProblemSolver.ProblemInfo;
-				problem.MatchSome(p => {
+				ProblemSolver.ProblemInfo.MatchSome(p => {
 					SolutionContent = p.SolutionByUser;
 					ProblemContent = p.Description;
 

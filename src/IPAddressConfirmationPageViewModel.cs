@@ -9,8 +9,7 @@ namespace Ralvirix.ShowYou.ViewModel
 			: base(problemSolver, PageID.IPAddressConfirmationPage, Resource::ResourceManager.Wording.IPAddressConfirmationPageTitle, true, true, true)
 		{
 			FAQButton = new ButtonViewModel(Resource::ResourceManager.Wording.IPAddressConfirmationButtonLabel, () => {
-				var result = Model::FAQ.FAQURL.Get(Model::FAQ.FAQURL.ID.PrinterDoesNotIdentifiedCorrectlyOnPC);
-				result.MatchSome(url => Browser.Open(url));
+				Model::FAQ.FAQURL.Get(Model::FAQ.FAQURL.ID.PrinterDoesNotIdentifiedCorrectlyOnPC).MatchSome(url => Browser.Open(url));
 			}, () => Model::FAQ.FAQURL.Get(Model::FAQ.FAQURL.ID.PrinterDoesNotIdentifiedCorrectlyOnPC).HasValue);
 			// Checked only once, because the help URL here does not depend on the current problem.
 			NeedFAQButton = FAQButton.Command.CanExecute(null);
@@ -18,9 +17,8 @@ namespace Ralvirix.ShowYou.ViewModel
 			NoButton = new ButtonViewModel(Resource::ResourceManager.Wording.IPAddressConfirmationPageNoButton, () => SetIsIPAddressCorrect(false), ()=>true);
 
 			AddShowImpl(() => {
-				var ipAddress = ProblemSolver.CurrentPortIPAddress;
 				// With no known port address, an empty string is shown.
-				IPAddress = ipAddress.Map(ip => ip.ToString()).ValueOr(string.Empty);
+				IPAddress = ProblemSolver.CurrentPortIPAddress.Map(ip => ip.ToString()).ValueOr(string.Empty);
 			});
 		}
 

@@ -30,8 +30,7 @@ namespace Ralvirix.ShowYou.ViewModel
             {
                 // Selecting from the list is only allowed when printers exist; otherwise any
                 // requested method is forced to Input.
-                var exists = AvailablePrinters.Any();
-                SetPropertyValue(exists ? value : IPAddressSpecificationMethod.Input);
+                SetPropertyValue(AvailablePrinters.Any() ? value : IPAddressSpecificationMethod.Input);
                 // The solve condition depends on the method, so the button must re-evaluate.
                 SolveButton.Command.RaiseCanExecuteChanged();
             }
@@ -137,8 +136,7 @@ namespace Ralvirix.ShowYou.ViewModel
             {
                 // When no problem info is present, the list keeps its previous value from an
                 // earlier show.
-                var optAvailablePrinters = ProblemSolver.ProblemInfo.Map(p => p.AvailablePrinters);
-                optAvailablePrinters.MatchSome(printers => AvailablePrinters = printers.Select(printer => PrinterViewModel.Create(printer)).ToList());
+                ProblemSolver.ProblemInfo.Map(p => p.AvailablePrinters).MatchSome(printers => AvailablePrinters = printers.Select(printer => PrinterViewModel.Create(printer)).ToList());
                 AvailablePrinters.FirstOrNone().Match(
                     printer =>
                     {

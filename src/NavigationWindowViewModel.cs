@@ -103,8 +103,7 @@ namespace Ralvirix.ShowYou.ViewModel
         public void ShowDialog(DialogID dialogID)
         {
             // An unregistered dialog ID is ignored, but the message is still sent.
-            var dialog = dialogs.FirstOrNone(d => d.ID == dialogID);
-            dialog.MatchSome(d => d.Show());
+            dialogs.FirstOrNone(d => d.ID == dialogID).MatchSome(dialog => dialog.Show());
             Messenger.Default.Send(dialogID);
         }
 

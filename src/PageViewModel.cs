@@ -177,10 +177,9 @@ namespace Ralvirix.ShowYou.ViewModel
 
         private void ReceiveResponse(object sender, PropertyChangedEventArgs e)
         {
-            var handler = responseReceivers.GetValueOrNone(e.PropertyName);
             // Solver events may arrive off the UI thread, so receivers are posted to the
             // dispatcher.
-            handler.MatchSome(receiver => Application.Current.Dispatcher.BeginInvoke(receiver));
+            responseReceivers.GetValueOrNone(e.PropertyName).MatchSome(receiver => Application.Current.Dispatcher.BeginInvoke(receiver));
         }
 
         protected int GetCurrentProblemIndex()
