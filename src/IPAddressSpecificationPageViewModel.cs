@@ -117,13 +117,13 @@ namespace Ralvirix.ShowYou.ViewModel
                     // chosen method; navigation happens even if neither yields an address.
                     if (IPAddressSpecificationMethod == IPAddressSpecificationMethod.SelectFromList)
                     {
-                        SelectedPrinter.Entity.MatchSome(new Action<PrinterInfo>(printer =>
-                            problemSolver.SpecifyNewIPAddress(printer.IPAddress)));
+                        SelectedPrinter.Entity.MatchSome(printer =>
+                            problemSolver.SpecifyNewIPAddress(printer.IPAddress));
                     }
                     else
                     {
-                        specifiedIPAddress.MatchSome(new Action<IPAddress>(ip =>
-                            problemSolver.SpecifyNewIPAddress(ip)));
+                        specifiedIPAddress.MatchSome(ip =>
+                            problemSolver.SpecifyNewIPAddress(ip));
                     }
                     Navigate(PageID.SolvingPage);
                 },

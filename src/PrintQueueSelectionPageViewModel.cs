@@ -4,7 +4,6 @@ using Optional;
 using Optional.Collections;
 using Ralvirix.ShowYou.Model.API;
 using Ralvirix.ShowYou.Model.Type;
-using PQ = Ralvirix.ShowYou.Model.Type.PrintQueueInfo;
 using Wording = Ralvirix.ShowYou.Resource.ResourceManager.Wording;
 
 namespace Ralvirix.ShowYou.ViewModel
@@ -25,7 +24,7 @@ namespace Ralvirix.ShowYou.ViewModel
                 PrintQueueNames
                     = ProblemSolver.PrintQueues
                         .Map(queues => queues.OrderBy(q => q.Name).OrderBy(q => (!q.IsDefaultPrinter)))
-                        .Map(queues => CommandLineArguments.PrintQueueName.Match<IOrderedEnumerable<PQ>>(printQueueName => queues.OrderBy(q => (q.Name != printQueueName)), () => queues))
+                        .Map(queues => CommandLineArguments.PrintQueueName.Match(printQueueName => queues.OrderBy(q => (q.Name != printQueueName)), () => queues))
                         .Map(queues => queues.Select(queue => PrintQueueNameViewModel.Create(queue)))
                         .ValueOr(Enumerable.Empty<PrintQueueNameViewModel>()).ToList();
                 // Preselects the first entry, which is the command-line or default queue; with no

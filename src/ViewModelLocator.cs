@@ -26,7 +26,7 @@ namespace Ralvirix.ShowYou.ViewModel
 				this.window = window;
 			}
 
-			public ViewModelLocator.Helper AddPage<T>( T page ) where T : PageViewModel
+			public Helper AddPage<T>( T page ) where T : PageViewModel
 			{
 				window.AddPage( page );
 				// Registers a factory returning the one instance, so every lookup yields the page
@@ -35,7 +35,7 @@ namespace Ralvirix.ShowYou.ViewModel
 				return this;
 			}
 
-			public ViewModelLocator.Helper AddDialog<T>( T dialog ) where T : DialogViewModel
+			public Helper AddDialog<T>( T dialog ) where T : DialogViewModel
 			{
 				window.AddDialog( dialog );
 				SimpleIoc.Default.Register<T>( () => dialog );
